@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CircleManager : MonoBehaviour {
+	public static int			StageNumber = 0;
+}

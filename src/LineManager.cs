@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LineManager : MonoBehaviour {
+	public static float Speed = 2f;
+}
