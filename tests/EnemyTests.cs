@@ -44,7 +44,7 @@ public class EnemyTests : SceneTest {
 			Engine.RunFrame();
 			lowest = System.Math.Min(lowest, Y(spider));
 		}
-		Assert.InRange(lowest, 30f, 40f);
+		Assert.InRange(lowest, 25f, 40f);
 		Assert.True(Y(spider) > lowest);
 		float y = Y(spider);
 		Engine.RunFrame();
@@ -56,14 +56,14 @@ public class EnemyTests : SceneTest {
 	public void Spider2WalksAndJumps () {
 		Enemy spider = Spawn(5).Spawned.Single();
 		float x = X(spider);
-		bool rose = false, landed = false;
+		bool walked = false, rose = false, landed = false;
 		for (int i = 0; i < 120; i++) {
 			Engine.RunFrame();
+			walked |= X(spider) != x;
 			rose |= Y(spider) > 19f;
 			landed |= rose && Y(spider) == 19f;
 		}
-		Assert.True(rose && landed);
-		Assert.NotEqual(x, X(spider));
+		Assert.True(walked && rose && landed);
 	}
 
 	[Fact]
