@@ -49,7 +49,7 @@ public class EnemyTests : SceneTest {
 		float y = Y(spider);
 		Engine.RunFrame();
 		Assert.Equal(y, thread.GetPosition(0).y);
-		Assert.Equal(Vector3.zero.y, scene.Templates[4].transform.Cast<Transform>().Single().GetComponent<LineRenderer>().GetPosition(0).y);
+		Assert.Equal(0f, scene.Templates[4].transform.Cast<Transform>().Single().GetComponent<LineRenderer>().GetPosition(0).y);
 	}
 
 	[Fact]

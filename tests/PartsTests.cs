@@ -125,10 +125,12 @@ public class PartsTests : SceneTest {
 	[Fact]
 	public void WallGeneratorPlacesOneWallKeepingItsX () {
 		var generator = Add<WallGenerator>("WallGenerator", Vector3.zero);
-		var walls = new[] { -100f, 100f }.Select(x => new GameObject("Wall")).ToList();
-		walls[0].transform.localPosition = new Vector3(-100f, 50f, 0f);
-		walls[1].transform.localPosition = new Vector3(100f, 50f, 0f);
-		walls.ForEach(w => w.SetActive(false));
+		var walls = new[] { -100f, 100f }.Select(x => {
+			var wall = new GameObject("Wall");
+			wall.transform.localPosition = new Vector3(x, 50f, 0f);
+			wall.SetActive(false);
+			return wall;
+		}).ToList();
 		Engine.SetField(generator, "wallList", walls);
 		RunFrames(1);
 		Transform wall = generator.transform.Cast<Transform>().Single();
