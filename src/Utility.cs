@@ -28,9 +28,9 @@ public class Utility : Cross.Singleton<Utility> {
 		public static bool Japanese { get { return CountryCode.ToLower() == "jp"; } }
 		
 		/// <summary>
-		/// 広告に使用するID（iOSのみ）
+		/// 広告に使用するID
 		/// </summary>
-		public static string AdvertisingId { get { return Cross.Android.UserData.DeviceModel; } }
+		public static string AdvertisingId { get { return Cross.Android.UserData.AdvertisingId; } }
 		
 		/// <summary>
 		/// GenerateID読み込み

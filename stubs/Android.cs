@@ -1,6 +1,6 @@
 // Stand-in for the Android device (Cross.Android.UserData), which isn't here: each value is read from
-// this machine, and each is settable so that a test can give another device. There is no Android ID
-// and no SIM here, so those read empty.
+// this machine, and each is settable so that a test can give another device. There is no Android ID,
+// no SIM and no advertising ID here, so those read empty.
 using System.Globalization;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -13,6 +13,7 @@ namespace Cross.Android {
 
 		public static string DeviceModel = System.Runtime.InteropServices.RuntimeInformation.OSDescription;
 		public static string DeviceId = "";
+		public static string AdvertisingId = "";
 		public static string MacAddress = NetworkInterface.GetAllNetworkInterfaces()
 			.Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
 			.Select(n => n.GetPhysicalAddress().ToString()).FirstOrDefault() ?? "";

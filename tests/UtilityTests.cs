@@ -34,6 +34,8 @@ public class UtilityTests : SceneTest {
 		Assert.Equal("0A1B2C3D4E5F", Utility.DeviceId);
 		UserData.DeviceId = "android-id";
 		Assert.Equal("android-id", Utility.DeviceId);
+		UserData.AdvertisingId = "ad-id";
+		Assert.Equal("ad-id", Utility.AdvertisingId);
 
 		UserData.CountryCode = "JP";
 		Assert.True(Utility.Japanese);
