@@ -161,8 +161,6 @@ public class Enemy : MonoBehaviour {
 	}
 
 	private void Walk(){
-		float tmpY = 0f;
-		float tmpX = 0;
 		// The enemy turns back past x ±190. A scale of -1 faces it right while it moves right.
 		// With sideSpeed 1.5 and mySpeed 2 it moves 3 units per frame.
 		if (transform.localPosition.x > SideLimit)
@@ -252,8 +250,6 @@ public class Enemy : MonoBehaviour {
 	}
 
 	private void Spider2(){
-		float tmpY = 0f;
-		float tmpX = 0;
 		if (transform.localPosition.x > SideLimit)
 			enemyVec = -1;
 		else if (transform.localPosition.x < -SideLimit)
@@ -297,8 +293,6 @@ public class Enemy : MonoBehaviour {
 		case BatType.Fly:
 			batList [0].SetActive (true);
 			batList [1].SetActive (false);
-			float tmpY = 0f;
-			float tmpX = 0;
 			if (transform.localPosition.x > SideLimit)
 				enemyVec = -1;
 			else if (transform.localPosition.x < -SideLimit)
@@ -338,26 +332,25 @@ public class Enemy : MonoBehaviour {
 	}
 
 	private void Centipede(){
-		float tmpY = 0f;
+		float speedRate = 0f;
 		// Speed doubles for 3 s, then returns to normal for 3 s, starting after a random 0.1–1.5
 		// s.
 		switch (centipedeType) {
 		case CentipedeType.Walk:
-			tmpY = 1f;
+			speedRate = 1f;
 			if (centipedeTimer < 0) {
 				centipedeTimer = 3;
 				centipedeType = CentipedeType.Accel;
 			}
 			break;
 		case CentipedeType.Accel:
-			tmpY = 2f;
+			speedRate = 2f;
 			if (centipedeTimer < 0) {
 				centipedeTimer = 3;
 				centipedeType = CentipedeType.Walk;
 			}
 			break;
 		}
-		float tmpX = 0;
 		if (transform.localPosition.x > SideLimit)
 			enemyVec = -1;
 		else if (transform.localPosition.x < -SideLimit)
@@ -367,7 +360,7 @@ public class Enemy : MonoBehaviour {
 		} else {
 			transform.localScale = new Vector3 (1f, 1f, 1f);
 		}
-		transform.localPosition = new Vector3(transform.localPosition.x + sideSpeed * enemyVec * tmpY * mySpeed, transform.localPosition.y, transform.localPosition.z);
+		transform.localPosition = new Vector3(transform.localPosition.x + sideSpeed * enemyVec * speedRate * mySpeed, transform.localPosition.y, transform.localPosition.z);
 		centipedeTimer -= Time.deltaTime;
 	}
 	
