@@ -25,7 +25,7 @@ public class Missile : MonoBehaviour
             Vector3 velocity = GetComponent<Rigidbody>().velocity;
             // Angle of current velocity in degrees, -180 to 180; a zero velocity gives 0, so a
             // stopped missile starts turning from the +x axis.
-            return Mathf.Atan2(velocity.y, GetComponent<Rigidbody>().velocity.x) * Mathf.Rad2Deg;
+            return Mathf.Atan2(velocity.y, velocity.x) * Mathf.Rad2Deg;
         }
     }
 

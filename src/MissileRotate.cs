@@ -19,7 +19,6 @@ public class MissileRotate : MonoBehaviour
         Vector3 mousePosition = Input.mousePosition;
  
         Vector3 mousePos = cam.ScreenToWorldPoint(mousePosition);
-        Vector3 targetPos = transform.position;
 
 
         // Turns the sprite to face the pointer in 2D, with Vector2.up as the up axis.

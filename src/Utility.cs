@@ -89,8 +89,7 @@ public class Utility : Cross.Singleton<Utility> {
 			// The fallback order is device ID, then MAC address, then the PlayerPrefs value. A
 			// stored ID is returned only when both earlier sources are empty.
 			get{
-				string id = string.Empty;
-				id = Cross.Android.UserData.DeviceId;
+				string id = Cross.Android.UserData.DeviceId;
 				if(!string.IsNullOrEmpty(id)){
 					return id;
 				}
