@@ -30,63 +30,63 @@ public class Ground : MonoBehaviour {
 		rnd = MoveManager.GimmickProbList [rndNumber];
 		// Rerolls to avoid Wall after Wall2 (or the reverse) and two Change pieces in a row. The
 		// pool must hold some other value, or the recursion never ends.
-		if((MoveManager.PrevGimmick == 11 && rnd == 12) || (MoveManager.PrevGimmick == 12 && rnd == 11) || (MoveManager.PrevGimmick == 13 && rnd == 13)){
+		if((MoveManager.PrevGimmick == (int)Enemy.EnemyType.Wall && rnd == (int)Enemy.EnemyType.Wall2) || (MoveManager.PrevGimmick == (int)Enemy.EnemyType.Wall2 && rnd == (int)Enemy.EnemyType.Wall) || (MoveManager.PrevGimmick == (int)Enemy.EnemyType.Change && rnd == (int)Enemy.EnemyType.Change)){
 			GenerateEnemy ();
 			return;
 		}
-		// Values 14–25 spawn two enemies, e.g. 14 (Mash_Bird) spawns 0 Mash and 3 Bird.
-		if (rnd < 14) {
+		// The values from Mash_Bird on spawn two enemies, e.g. Mash_Bird spawns a Mash and a Bird.
+		if (rnd < (int)Enemy.EnemyType.Mash_Bird) {
 			Generate (rnd);
 		} else {
-			switch (rnd) {
+			switch ((Enemy.EnemyType)rnd) {
 
-			case 14:
-				Generate (0);
-				Generate (3);
+			case Enemy.EnemyType.Mash_Bird:
+				Generate ((int)Enemy.EnemyType.Mash);
+				Generate ((int)Enemy.EnemyType.Bird);
 				break;
-			case 15:
-				Generate (0);
-				Generate (6);
+			case Enemy.EnemyType.Mash_Bat:
+				Generate ((int)Enemy.EnemyType.Mash);
+				Generate ((int)Enemy.EnemyType.Bat);
 				break;
-			case 16:
-				Generate (7);
-				Generate (3);
+			case Enemy.EnemyType.Rock_Bird:
+				Generate ((int)Enemy.EnemyType.Rock);
+				Generate ((int)Enemy.EnemyType.Bird);
 				break;
-			case 17:
-				Generate (7);
-				Generate (6);
+			case Enemy.EnemyType.Rock_Bat:
+				Generate ((int)Enemy.EnemyType.Rock);
+				Generate ((int)Enemy.EnemyType.Bat);
 				break;
-			case 18:
-				Generate (8);
-				Generate (3);
+			case Enemy.EnemyType.Needle_Bird:
+				Generate ((int)Enemy.EnemyType.Needle);
+				Generate ((int)Enemy.EnemyType.Bird);
 				break;
-			case 19:
-				Generate (8);
-				Generate (6);
+			case Enemy.EnemyType.Needle_Bat:
+				Generate ((int)Enemy.EnemyType.Needle);
+				Generate ((int)Enemy.EnemyType.Bat);
 				break;
-			case 20:
-				Generate (4);
-				Generate (0);
+			case Enemy.EnemyType.Spyder1_Mash:
+				Generate ((int)Enemy.EnemyType.Spider1);
+				Generate ((int)Enemy.EnemyType.Mash);
 				break;
-			case 21:
-				Generate (4);
-				Generate (8);
+			case Enemy.EnemyType.Spyder1_Needle:
+				Generate ((int)Enemy.EnemyType.Spider1);
+				Generate ((int)Enemy.EnemyType.Needle);
 				break;
-			case 22:
-				Generate (7);
-				Generate (9);
+			case Enemy.EnemyType.Rock_Needle2:
+				Generate ((int)Enemy.EnemyType.Rock);
+				Generate ((int)Enemy.EnemyType.Needle2);
 				break;
-			case 23:
-				Generate (0);
-				Generate (9);
+			case Enemy.EnemyType.Mash_Needle2:
+				Generate ((int)Enemy.EnemyType.Mash);
+				Generate ((int)Enemy.EnemyType.Needle2);
 				break;
-			case 24:
-				Generate (1);
-				Generate (9);
+			case Enemy.EnemyType.Hedgehog_Needle2:
+				Generate ((int)Enemy.EnemyType.Hedgehog);
+				Generate ((int)Enemy.EnemyType.Needle2);
 				break;
-			case 25:
-				Generate (10);
-				Generate (9);
+			case Enemy.EnemyType.Centipede_Needle2:
+				Generate ((int)Enemy.EnemyType.Centipede);
+				Generate ((int)Enemy.EnemyType.Needle2);
 				break;
 			}
 		}
@@ -95,12 +95,12 @@ public class Ground : MonoBehaviour {
 	}
 
 	private void Generate(int rnd){
-		if (rnd == 8) {
+		if (rnd == (int)Enemy.EnemyType.Needle) {
 			float x = Random.Range (-180f, 180f);
 			Enemy _enemy = GameObject.Instantiate(enemyList[rnd]) as Enemy;
 			_enemy.transform.SetParent (transform, true);
 			_enemy.transform.localScale = enemyList [rnd].transform.localScale;
-			if (rnd != 11 && rnd != 12 && rnd != 13) {
+			if (rnd != (int)Enemy.EnemyType.Wall && rnd != (int)Enemy.EnemyType.Wall2 && rnd != (int)Enemy.EnemyType.Change) {
 				_enemy.transform.localPosition = new Vector3 (x, enemyList [rnd].transform.localPosition.y, enemyList [rnd].transform.localPosition.z);
 			} else {
 				_enemy.transform.localPosition = new Vector3 (enemyList[rnd].transform.localPosition.x, enemyList [rnd].transform.localPosition.y, enemyList [rnd].transform.localPosition.z);
@@ -116,7 +116,7 @@ public class Ground : MonoBehaviour {
 			_enemy.transform.localScale = enemyList [rnd].transform.localScale;
 			// Wall, Wall2 and Change keep the prefab's x. Other enemies get a random x within
 			// ±180, inside the ±190 turn limit.
-			if (rnd != 11 && rnd != 12 && rnd != 13) {
+			if (rnd != (int)Enemy.EnemyType.Wall && rnd != (int)Enemy.EnemyType.Wall2 && rnd != (int)Enemy.EnemyType.Change) {
 				_enemy.transform.localPosition = new Vector3 (x, enemyList [rnd].transform.localPosition.y, enemyList [rnd].transform.localPosition.z);
 			} else {
 				_enemy.transform.localPosition = new Vector3 (enemyList[rnd].transform.localPosition.x, enemyList [rnd].transform.localPosition.y, enemyList [rnd].transform.localPosition.z);
